@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Drag3 : MonoBehaviour, IDragHandler, IEndDragHandler
+{
+    public float z;
+    public GameManager3 manager;
+
+    private Vector3 originalPos;
+    public GameObject YouWin;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        originalPos = gameObject.transform.position;
+    }
+    public void OnDrag(PointerEventData data)
+    {
+        Vector3 creenPosOffset = Input.mousePosition;
+        creenPosOffset.z = z;
+        transform.position = Camera.main.ScreenToWorldPoint(creenPosOffset);
+
+        //if out of screen...
+        Vector3 screenPos = Camera.main.ScreenToWorldPoint(Vector2.zero); // Bottom left of the screen
+        Vector3 screenPos2 = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)); // Top right of the screen
+        Vector3 pos = transform.position;
+
+        if (transform.position.x < screenPos.x) {
+            OnEndDrag(data);
+        pos.x = screenPos.x; } // Left side of the screen
+        if (transform.position.x > screenPos2.x) {
+            OnEndDrag(data);
+        pos.x = screenPos2.x; } // Right side
+        if (transform.position.y < screenPos.y) {
+            OnEndDrag(data);
+         pos.y = screenPos.y; } // Bottom
+        if (transform.position.y > screenPos2.y) { OnEndDrag(data);
+        pos.y = screenPos2.y; } // Top
+        transform.position = pos;
+    }
+
+    public void OnEndDrag(PointerEventData data)
+    {
+        manager.CheckCircles();
+    }
+
+    public void reset()
+    {
+        gameObject.transform.position = originalPos;
+       YouWin.SetActive (false);
+    }
+}

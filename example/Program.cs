@@ -123,10 +123,11 @@ public static class Program
     }
 
     /// <summary>Adds a script and sets its public fields by name, as the Inspector does.</summary>
-    static Component Add(GameObject g, Type script, params (string field, object value)[] fields)
+    static Component Add(GameObject g, Type script, params (string field, object value)[] fields) => Set(g.AddComponent(script), fields);
+
+    static Component Set(Component c, params (string field, object value)[] fields)
     {
-        var c = g.AddComponent(script);
-        foreach (var (field, value) in fields) script.GetField(field).SetValue(c, value);
+        foreach (var (field, value) in fields) c.GetType().GetField(field).SetValue(c, value);
         return c;
     }
 
@@ -214,10 +215,9 @@ public static class Program
         managerObject.AddComponent<AudioSource>();
         var manager = managerObject.AddComponent(managerType);
         var pieces = colours.Select((c, i) => Piece(c + " (2)", dragType, manager, 30 * i - 30, 20, coloured).transform).ToList();
-        foreach (var (field, value) in new (string, object)[] { ("YouWin", youWin), ("colouredgame", coloured), ("emptygame", empty),
+        Set(manager, ("YouWin", youWin), ("colouredgame", coloured), ("emptygame", empty),
             ("happyGoom", happy), ("sadGoom", sad), ("dino", dino), ("Clock", clock), ("ColoredBalls", pieces),
-            ("EmptyBalls", colours.Select((c, i) => New(c + "Empty (1)", parent: empty, x: 30 * i - 30, y: -20).AddComponent<EmptyBallBehavior>().transform).ToList()) })
-            managerType.GetField(field).SetValue(manager, value);
+            ("EmptyBalls", colours.Select((c, i) => New(c + "Empty (1)", parent: empty, x: 30 * i - 30, y: -20).AddComponent<EmptyBallBehavior>().transform).ToList()));
         Button("reset", () => pieces.ForEach(p => p.gameObject.SendMessage("reset")));
         return manager;
     }

@@ -31,8 +31,7 @@ public class Collisiondanger : MonoBehaviour
 
 
     /// <summary>
-    /// Restores the idle pose three seconds after contact ends; each exit starts its own coroutine,
-    /// so overlapping contacts restore more than once.
+    /// Restores the idle pose three seconds after contact ends; a new contact cancels it.
     /// </summary>
     IEnumerator Wait()
     {
@@ -54,6 +53,7 @@ public class Collisiondanger : MonoBehaviour
         if (other.collider.gameObject.tag == "tamer")
 
         {
+            StopAllCoroutines();
             GetComponent<AudioSource>().Play();
             // CameraShake and AudioSource must sit on this same object.
             GetComponent<CameraShake>().ShakeIt();

@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
             }
 
             // Another piece within 6 units fills slot i without making it correct; break keeps a
-            // second piece from snapping there.
+            // second piece from snapping there. The slot is freed only once no piece lies on it.
             for (int j = 0; j < ColoredBalls.Count; j++)
             {
                 if (Vector2.Distance(EmptyBalls[i].position, ColoredBalls[j].position) < 6 && !EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull && i != j)
@@ -68,7 +68,8 @@ public class GameManager : MonoBehaviour
                     EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull = true;
                     break;
                 }
-                else if (Vector2.Distance(EmptyBalls[i].position, ColoredBalls[j].position) > 5 && EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull && i != j)
+                else if (Vector2.Distance(EmptyBalls[i].position, ColoredBalls[j].position) > 5 && EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull && i != j
+                    && !ColoredBalls.Exists(ball => Vector2.Distance(EmptyBalls[i].position, ball.position) <= 5))
                 {
                     EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull = false;
                 }

@@ -59,7 +59,7 @@ namespace UnityEngine
         }
         void StopCoroutines()
         {
-            foreach (var b in GetComponents<MonoBehaviour>()) b.routines.RemoveAll(r => !r.invoke);
+            foreach (var b in GetComponents<MonoBehaviour>()) b.StopAllCoroutines();
             foreach (var child in transform.children) child.gameObject.StopCoroutines();
         }
         public void SendMessage(string methodName, object value = null)
@@ -105,6 +105,7 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Run(new Routine { steps = routine });
         public void StartCoroutine(string methodName) => Run(new Routine { steps = (IEnumerator)Call(methodName), name = methodName });
         public void StopCoroutine(string methodName) => routines.RemoveAll(r => r.name == methodName);
+        public void StopAllCoroutines() => routines.RemoveAll(r => !r.invoke);
         /// <summary>Unlike a coroutine, goes on while the object is inactive.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Run(new Routine { steps = Repeat(methodName, time, repeatRate), invoke = true });

@@ -53,6 +53,8 @@ public class JobTests
         Play(RedHome);
         Assert.True(O("RedEmpty (1)").GetComponent<EmptyBallBehavior>().isCorrect);
         Assert.False(Shown("YouWin"));
+        Play("drag Blue (2) 244 180");
+        Assert.NotEqual(At("RedEmpty (1)"), At("Blue (2)"));
         Play(GreenHome, BlueHome);
         AssertWon();
         Assert.Equal(ads + 1, AdsManager.instance.interstitials);

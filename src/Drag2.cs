@@ -23,9 +23,9 @@ public class Drag2 : MonoBehaviour, IDragHandler, IEndDragHandler
     {
         // z is the depth given to ScreenToWorldPoint; with a perspective camera it is the distance
         // from the camera.
-        Vector3 creenPosOffset = Input.mousePosition;
-        creenPosOffset.z = z;
-        transform.position = Camera.main.ScreenToWorldPoint(creenPosOffset);
+        Vector3 screenPosOffset = Input.mousePosition;
+        screenPosOffset.z = z;
+        transform.position = Camera.main.ScreenToWorldPoint(screenPosOffset);
 
         //if out of screen...
         Vector3 screenPos = Camera.main.ScreenToWorldPoint(Vector2.zero); // Bottom left of the screen

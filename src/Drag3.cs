@@ -16,9 +16,9 @@ public class Drag3 : MonoBehaviour, IDragHandler, IEndDragHandler
     }
     public void OnDrag(PointerEventData data)
     {
-        Vector3 creenPosOffset = Input.mousePosition;
-        creenPosOffset.z = z;
-        transform.position = Camera.main.ScreenToWorldPoint(creenPosOffset);
+        Vector3 screenPosOffset = Input.mousePosition;
+        screenPosOffset.z = z;
+        transform.position = Camera.main.ScreenToWorldPoint(screenPosOffset);
 
         //if out of screen...
         Vector3 screenPos = Camera.main.ScreenToWorldPoint(Vector2.zero); // Bottom left of the screen

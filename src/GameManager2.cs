@@ -62,8 +62,8 @@ public class GameManager2 : MonoBehaviour
 					ColoredBalls[j].position = EmptyBalls[i].position; 
 					EmptyBalls[i].GetComponent<EmptyBallBehavior>().isFull = true;
 
-					// E.g. "RedEmpty (1)" and "Red (2)" both become "Red"; slot names drop only "
-					// (1)", piece names also " (2)".
+					// E.g. "RedEmpty (1)" and "Red (2)" both become "Red"; slot names drop only " (1)",
+					// piece names also " (2)".
 					string emptyColor = EmptyBalls[i].name.Replace(" (1)",string.Empty).Replace("Empty",string.Empty);
 					string coloredColor = ColoredBalls[j].name.Replace(" (1)", string.Empty).Replace(" (2)", string.Empty);
 					bool isCorrect = emptyColor.ToLower() == coloredColor.ToLower();
